@@ -64,14 +64,14 @@ public class Site : IDisposable
         }
     }
 
-    // Opens the order, then posts the form back as the browser does when button is pressed, with the fields given.
+    // Opens the order, then posts the form back as the browser does when button (an image button's "ID.x") is pressed.
     public async Task<string> Post(int id, string button, Dictionary<string, string> fields = null, string cookie = Admin)
     {
         var form = new Dictionary<string, string>(fields ?? new Dictionary<string, string>());
         foreach (Match m in Regex.Matches(await Get(id, cookie), "type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
             form[m.Groups[1].Value] = m.Groups[2].Value;
-        if (button.EndsWith("2")) { form[button + ".x"] = "1"; form[button + ".y"] = "1"; }
-        else form[button] = "x";
+        form[button] = "1";
+        if (button.EndsWith(".x")) form[button[..^1] + "y"] = "1";
         var request = new HttpRequestMessage(HttpMethod.Post, "Orderlistinfo.aspx?id=" + id) { Content = new FormUrlEncodedContent(form) };
         request.Headers.Add("Cookie", cookie);
         return await Send(request);
