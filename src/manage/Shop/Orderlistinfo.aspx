@@ -1,4 +1,14 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="manage_Shop_Orderlistinfo" %>
+<script runat="server">
+    // Mono's ListItemCollection, once Page_Load inserts items, keeps across a postback only the items changed after
+    // TrackViewState: set the declared 请选择 item again so that it is kept.
+    protected override void OnPreRender(EventArgs e)
+    {
+        base.OnPreRender(e);
+        DR_Company.Items[0].Text = DR_Company.Items[0].Text;
+        DR_Company.Items[0].Value = DR_Company.Items[0].Value;
+    }
+</script>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">
