@@ -56,7 +56,7 @@ public class OrderButtonTests(Site site)
         string page = await site.Get(7);
         Assert.Contains("<span id=\"Label4\">48</span>", page);
         Assert.Contains("<span id=\"Label5\">2</span> <span id=\"Label6\"><font color=red>等待汇款</font>", page);
-        Assert.Contains("Orderlistinfo.aspx?id=7", (await site.Post(7, "Button1")).Split('\n')[0]);
+        Assert.Contains("Orderlistinfo.aspx?id=7\n", await site.Post(7, "Button1"));
         Assert.Equal("1", site.Sql("select Paymentstatus from ZL_OrderList where OrderNo='DD007'"));
     }
 

@@ -7,6 +7,7 @@ public class OrderViewTests(Site site)
     public async Task ShowsTheOrderWithItsCartTotalsAndCustomField()
     {
         string page = await site.Get(1);
+        Assert.StartsWith("text/html; charset=utf-8\n", page);
         Assert.Contains("订单编号：DD001", page);
         Assert.Contains("<span id=\"Paymentstatus\"><font color=blue>已经汇款</font>", page);
         Assert.Contains("发票类型：增值税发票", page);

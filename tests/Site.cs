@@ -49,7 +49,7 @@ public class Site : IDisposable
         return output;
     }
 
-    // The page's Location header (for a redirect) and body.
+    // The page's Content-Type, Location header (for a redirect) and body, a line each.
     public async Task<string> Get(int id, string cookie = Admin)
     {
         try
@@ -80,7 +80,7 @@ public class Site : IDisposable
     async Task<string> Send(HttpRequestMessage request)
     {
         var response = await http.SendAsync(request);
-        return response.Headers.Location + "\n" + await response.Content.ReadAsStringAsync();
+        return response.Content.Headers.ContentType + "\n" + response.Headers.Location + "\n" + await response.Content.ReadAsStringAsync();
     }
 
     public void Dispose()
