@@ -30,7 +30,8 @@ namespace EvreTix.BLL
         // Pays the order's paid money back (1 = 余额 into Purse, 2 = 银币 into SilverCoin) and deletes the order.
         public void ReturnMoney(int orderId, int adminId, string ip, int payMethod)
         {
-            M_OrderList order = new B_OrderList().GetOrderListByid(orderId);
+            B_OrderList orders = new B_OrderList();
+            M_OrderList order = orders.GetOrderListByid(orderId);
             double money = new B_Order_PayLog().SelModelByOrderID(orderId).PayMoney;
             string field = payMethod == 1 ? "Purse" : payMethod == 2 ? "SilverCoin" : null;
             if (field != null)
@@ -38,7 +39,7 @@ namespace EvreTix.BLL
                 SqlHelper.Execute("update ZL_User set " + field + "=" + field + "+@p0 where UserID=@p1", money, order.Userid);
                 B_History.AddExpHis(new M_UserExpHis { UserID = order.Userid, Operator = adminId, detail = "删除商城订单" + order.OrderNo + "退款" + money + (payMethod == 1 ? "元到余额" : "到银币"), HisTime = DateTime.Now, OperatorIP = ip });
             }
-            new B_OrderList().UpOrderinfo("OrderStatus=-99", orderId);
+            orders.UpOrderinfo("OrderStatus=-99", orderId);
         }
     }
 
