@@ -20,6 +20,8 @@ public class OrderButtonTests(Site site)
     {
         await site.Post(3, "Button2");
         Assert.Equal("1|122.0", site.Sql("select Paymentstatus, Receivablesamount from ZL_OrderList where id=3"));
+        await site.Post(17, "Button2");
+        Assert.Equal("1|322.0", site.Sql("select Paymentstatus, Receivablesamount from ZL_OrderList where id=17"));
     }
 
     [Fact]
@@ -64,11 +66,11 @@ public class OrderButtonTests(Site site)
     public async Task AmountMessageAndRecordsAreSaved()
     {
         await site.Post(9, "Button8", new() { ["Label2"] = "88.5" });
-        await site.Post(9, "omg_Save_Btn", new() { ["omg_Text"] = "请尽快发货" });
+        Assert.Contains("<span id=\"Ordermessage\">请尽快发货&lt;周末&gt;</span>", await site.Post(9, "omg_Save_Btn", new() { ["omg_Text"] = "请尽快发货<周末>" }));
         await site.Post(9, "inter_Save_Btn", new() { ["inter_Text"] = "已电话确认" });
-        Assert.Equal("88.5|请尽快发货|已电话确认", site.Sql("select Ordersamount, Ordermessage, Internalrecords from ZL_OrderList where id=9"));
+        Assert.Equal("88.5|请尽快发货<周末>|已电话确认", site.Sql("select Ordersamount, Ordermessage, Internalrecords from ZL_OrderList where id=9"));
         string page = await site.Get(9);
-        Assert.Contains("<span id=\"Ordermessage\">请尽快发货</span>", page);
+        Assert.Contains("<span id=\"Ordermessage\">请尽快发货&lt;周末&gt;</span>", page);
         Assert.Contains("<span id=\"Internalrecords\">已电话确认</span>", page);
     }
 

@@ -9,6 +9,7 @@ public class OrderViewTests(Site site)
         string page = await site.Get(1);
         Assert.StartsWith("text/html; charset=utf-8\n", page);
         Assert.Contains("订单编号：DD001", page);
+        Assert.Contains("title='查看会员'>buyer&lt;VIP&gt;</a>", page);
         Assert.Contains("<span id=\"Paymentstatus\"><font color=blue>已经汇款</font>", page);
         Assert.Contains("发票类型：增值税发票", page);
         Assert.Contains("<span id=\"lbAlipayNO\">ALI2026001</span>", page);
@@ -32,5 +33,7 @@ public class OrderViewTests(Site site)
         Assert.EndsWith("\n找不到购物车信息", await site.Get(999));
         Assert.DoesNotContain("DD001", await site.Get(1, "ManageState=LoginName=YWRtaW4=&Password=wrong&RandNumber=r1"));
         Assert.DoesNotContain("DD001", await site.Get(1, "ManageState=LoginName=YWRtaW4=&Password=pw&RandNumber=old"));
+        Assert.Contains("已确认+[buyer]", await site.Get(1, Site.Admin + "; UserState=LoginName=YnV5ZXI=&Password=pw"));
+        Assert.Contains("已确认+[]", await site.Get(1, Site.Admin + "; UserState=LoginName=YnV5ZXI=&Password=old"));
     }
 }

@@ -21,8 +21,9 @@ public class PointsAndRefundTests(Site site)
         double[] before = site.Sql(money).Split(',').Select(double.Parse).ToArray();
         Assert.Contains("alert('删除成功！')", await site.Post(15, "SureDelBtn", new() { ["ReturnMoney"] = "on" }));
         await site.Post(16, "SureDelBtn", new() { ["ReturnMoney"] = "on" });
+        Assert.Contains("alert('删除成功！')", await site.Post(18, "SureDelBtn", new() { ["ReturnMoney"] = "on" }));
         Assert.Equal(new[] { before[0] + 20, before[1] + 7 }, site.Sql(money).Split(',').Select(double.Parse));
-        Assert.Equal("-99|-99", site.Sql("select group_concat(OrderStatus, '|') from ZL_OrderList where id in (15, 16)"));
+        Assert.Equal("-99|-99|-99", site.Sql("select group_concat(OrderStatus, '|') from ZL_OrderList where id in (15, 16, 18)"));
         Assert.Equal("1|1|127.0.0.1\n1|1|127.0.0.1", site.Sql("select UserID, Operator, OperatorIP from ZL_UserExpHis where detail like '%DD015%' or detail like '%DD016%'"));
     }
 }

@@ -10,11 +10,11 @@ namespace EvreTix.BLL
 {
     public class B_User
     {
-        // The site user named by the cookie UserState.
+        // The site user named by the cookie UserState (LoginName in Base64, Password as stored).
         public M_UserInfo GetLogin()
         {
             HttpCookie cookie = HttpContext.Current.Request.Cookies["UserState"];
-            return cookie == null ? new M_UserInfo() : GetUserByName(StringHelper.Base64StringDecode(cookie["LoginName"] ?? ""));
+            return cookie == null ? new M_UserInfo() : SqlHelper.Model<M_UserInfo>("select * from ZL_User where UserName=@p0 and UserPwd=@p1", StringHelper.Base64StringDecode(cookie["LoginName"] ?? ""), cookie["Password"]);
         }
 
         public M_UserInfo GetUserByName(string name)
@@ -32,7 +32,7 @@ namespace EvreTix.BLL
         {
             B_OrderList orders = new B_OrderList();
             M_OrderList order = orders.GetOrderListByid(orderId);
-            double money = new B_Order_PayLog().SelModelByOrderID(orderId).PayMoney;
+            double money = (new B_Order_PayLog().SelModelByOrderID(orderId) ?? new M_Order_PayLog()).PayMoney;
             string field = payMethod == 1 ? "Purse" : payMethod == 2 ? "SilverCoin" : null;
             if (field != null)
             {

@@ -110,7 +110,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
                 }
                 Label1.Text = Label1.Text + "（订单编号：" + Outnum + "）";
                 this.Reuser.Text = model.Reuser.ToString();
-                this.Rename.InnerHtml = " <a onclick=\"opentitle('../User/Userinfo.aspx?id=" + model.Userid + "','查看会员')\" href='###' title='查看会员'>" + model.Rename.ToString() + "</a>";
+                this.Rename.InnerHtml = " <a onclick=\"opentitle('../User/Userinfo.aspx?id=" + model.Userid + "','查看会员')\" href='###' title='查看会员'>" + Server.HtmlEncode(model.Rename.ToString()) + "</a>";
                 if (model.OrderStatus == 1)
                 {
                     this.OrderStatus.Text = "<font color=blue>已经确认</font>";
@@ -338,7 +338,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
                 this.Internalrecords.Text = model.Internalrecords.ToString();
                 this.inter_Div.InnerHtml = model.Internalrecords;
                 this.inter_Text.Text = model.Internalrecords;
-                this.Ordermessage.Text = model.Ordermessage;
+                this.Ordermessage.Text = Server.HtmlEncode(model.Ordermessage);
                 this.omg_Text.Text = model.Ordermessage;
 
                 LabScore.Text = model.Integral.ToString();
@@ -723,7 +723,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
     protected void Button2_Click(object sender, System.EventArgs e)
     {
         int id = DataConverter.CLng(Request.QueryString["id"]);
-        string input = "";
+        string input = Label31.Text.Trim();
         if (Label31.Text.Trim().IndexOf("元") > -1)
         {
             input = Label31.Text.Trim().Substring(0, Label31.Text.Trim().Length - 1);
@@ -1047,7 +1047,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
         if (this.ReturnMoney.Checked)
         {
             paylogMod = paylogBll.SelModelByOrderID(Convert.ToInt32(Request.QueryString["ID"]));
-            buser.ReturnMoney(Convert.ToInt32(Request.QueryString["id"]), badmin.GetAdminLogin().AdminId, Request.UserHostAddress, paylogMod.PayMethod);
+            buser.ReturnMoney(Convert.ToInt32(Request.QueryString["id"]), badmin.GetAdminLogin().AdminId, Request.UserHostAddress, paylogMod == null ? 0 : paylogMod.PayMethod);
         }
         else
         {
@@ -1061,7 +1061,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
         model.Ordermessage = omg_Text.Text.Trim();
         oll.UpdateByID(model);
        
-        Ordermessage.Text = model.Ordermessage;
+        Ordermessage.Text = Server.HtmlEncode(model.Ordermessage);
     }
     protected void inter_Save_Btn_Click(object sender, EventArgs e)
     {
