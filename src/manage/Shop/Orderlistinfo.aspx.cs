@@ -11,7 +11,6 @@ using EvreTix.Components;
 using EvreTix.BLL.Helper;
 using System.Web;
 using System.Xml;
-using EvreTix.Components;
 using EvreTix.BLL.Message;
 
 
