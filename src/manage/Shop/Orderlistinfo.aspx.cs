@@ -80,7 +80,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
                 string days = "";
                 DateTime start = model.StartTime;
                 DateTime end = model.EndTime;
-                string start2 = start.GetDateTimeFormats('D')[0].ToString();
+                string start2 = start.GetDateTimeFormats('D')[0];
                 string eng2 = end.GetDateTimeFormats('D')[0].ToString();
 
                 if (start.ToString() == "" || end.ToString() == "")
@@ -356,7 +356,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
                 }
 
 
-                double ordermoneys = Math.Round((double)model.Ordersamount, 2);
+                double ordermoneys = Math.Round(model.Ordersamount, 2);
                 string ordermoney = ordermoneys.ToString();
                 if (ordermoney.IndexOf(".") == -1)
                 {
@@ -401,9 +401,9 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
                 }
                 else
                 {
-                    Label32.Text = zj.ToString() + "元";
-                    Label29.Text = ordermoney.ToString();
-                    Label30.Text = zj.ToString();
+                    Label32.Text = zj + "元";
+                    Label29.Text = ordermoney;
+                    Label30.Text = zj;
                     if (zongjiage.IndexOf(".") == -1)
                     {
                         zongjiage = zongjiage + ".00";
@@ -413,7 +413,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
                     {
                         jiage2 = jiage2 + ".00";
                     }
-                    Label28.Text = jiage2.ToString() + "元";
+                    Label28.Text = jiage2 + "元";
                 }
                 DataTable sdt = this.oll.Getsouchinfo(14, model.id + "");
                 if (sdt != null && sdt.Rows.Count > 0)
@@ -653,7 +653,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
         string jiage = "";
         M_Product mpro = pll.GetproductByid(cids);
 
-        jiage = Math.Round((double)mpro.ShiPrice, 2).ToString();
+        jiage = Math.Round(mpro.ShiPrice, 2).ToString();
 
         if (jiage.IndexOf(".") == -1)
         {
@@ -673,7 +673,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
     public string shijia(string type, string ProID, string jiage)
     {
         double jiages = DataConverter.CDouble(jiage);
-        double ajiages = Math.Round((double)jiages, 2);
+        double ajiages = Math.Round(jiages, 2);
         M_Product mpro = pll.GetproductByid(DataConverter.CLng(ProID));
         string jiages1 = ajiages.ToString();
         if (jiages1.IndexOf(".") == -1)
