@@ -152,7 +152,6 @@ namespace EvreTix.Model
     {
         public int UserID { get; set; }
         public string UserName { get; set; }
-        public int GroupID { get; set; }
         public double Purse { get; set; }
         public double SilverCoin { get; set; }
         public int UserExp { get; set; }

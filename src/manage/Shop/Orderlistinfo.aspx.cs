@@ -41,7 +41,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
     protected void Page_Load(object sender, System.EventArgs e)
     {
 
-        M_UserInfo mu = buser.GetLogin(); int userid = mu.UserID; int userid2 = mu.GroupID; sitename_sys = mu.UserName;
+        sitename_sys = buser.GetLogin().UserName;
         badmin.CheckMulitLogin();
         badmin.CheckIsLogin();
         if (!badmin.ChkPermissions("OrderList"))
@@ -81,7 +81,6 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
                 DateTime start = model.StartTime;
                 DateTime end = model.EndTime;
                 string start2 = start.GetDateTimeFormats('D')[0];
-                string eng2 = end.GetDateTimeFormats('D')[0].ToString();
 
                 if (start.ToString() == "" || end.ToString() == "")
                 {
@@ -267,7 +266,6 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
                 {
                     Button6.Enabled = true;
                 }
-                int Paymentstatusnum = model.Paymentstatus;
 
 
 
@@ -516,7 +514,6 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
                     i++;
                 }
             }
-            int ppid = DataConverter.CLng(Request.QueryString["id"]);
             {
                 DataTable dtbase = cpl.GetCartProOrderID(id);
                 if (dtbase.Rows.Count < 1)
@@ -578,7 +575,6 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
     public string getjiage(string proclass, string type, string proid)
     {
         int proidint = DataConverter.CLng(proid);
-        int typeint = DataConverter.CLng(type);
         M_Product mpro = pll.GetproductByid(proidint);
         string jiage = "";
         if (type == "1")
@@ -607,9 +603,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
     {
         int proidint = DataConverter.CLng(proid);
         M_Product mm = pll.GetproductByid(proidint);
-        int proclass = mm.ProClass;
-        int pc;
-        pc = DataConverter.CLng(proclass.ToString());
+        int pc = mm.ProClass;
         string output1 = "";
         if (pc == 2)
         {
@@ -743,7 +737,6 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
     protected void sendScore_Click(object sender, EventArgs e)
     {
 
-        EvreTix.BLL.B_User buser = new EvreTix.BLL.B_User();
         int orderid = DataConverter.CLng(Request.QueryString["id"]);
         int score = DataConverter.CLng(LabScore.Text);
         string admin=System.Web.HttpContext.Current.Request.Cookies["ManageState"]["LoginName"];
