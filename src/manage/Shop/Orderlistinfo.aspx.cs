@@ -31,7 +31,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
     public string phone_sys = "";
     public string sendMsm_sys = "";
     public string sitename_sys = "";
-    B_WorkRole b = new B_WorkRole();
+    B_WorkRole bworkrole = new B_WorkRole();
     B_Admin badmin = new B_Admin();
     protected B_Order_PayLog paylogBll = new B_Order_PayLog();
     protected M_Order_PayLog paylogMod = new M_Order_PayLog();
@@ -312,14 +312,14 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
                     case 2: this.Deliverytime.Text = "双休日或者周一至周五的晚上送达"; break;
                     case 3: this.Deliverytime.Text = "周一至周五的白天送达"; break;
                 }
-                M_Delivier Delivierids = this.dll.GetDelivierByid(model.Delivery);
+                M_Delivier Deliviermodel = this.dll.GetDelivierByid(model.Delivery);
 
                 Phone.Text = model.Phone.ToString();
                 ZipCode.Text = model.ZipCode.ToString();
                 Mobile.Text = model.MobileNum;
                 try
                 {
-                    Delivery.Text = Delivierids.deliname.ToString();
+                    Delivery.Text = Deliviermodel.deliname.ToString();
                     this.PayClass = PayPlatmodel.PayClass;
                     Payment.Text = PayPlatmodel.PayPlatName.ToString();
 
@@ -818,7 +818,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
         }
         mod.Company = company;
         oll.Update("Company='" + (company ?? "").Replace("'", "''") + "'", "id=" + id);
-        DataTable Unew = this.cpl.GetCartProOrderID(id);
+        DataTable cartTable = this.cpl.GetCartProOrderID(id);
         EvreTix.Model.M_OrderList orlist = oll.GetOrderListByid(id);
 
         if (PayClass == 1)
@@ -827,34 +827,34 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
             Response.Write("<script language=javascript>location.href='sendgoods.aspx?trade_no=" + trade_no.Text + "&logistics_name=" + logistics_name.Text + "&invoice_no=" + Invoice.Text + "&transport_type=" + DropDownList1.SelectedValue + "&id=" + id + "';</script>");
             return;
         }
-        fahuo(id, Unew, orlist);
+        fahuo(id, cartTable, orlist);
         Response.Write("<script language=javascript>location.href='Orderlistinfo.aspx?id=" + id + "';</script>");
 
 
     }
-    private void fahuo(int id, DataTable Unew, M_OrderList orlist)
+    private void fahuo(int id, DataTable cartTable, M_OrderList orlist)
     {
-        for (int i = 0; i < Unew.Rows.Count; i++)
+        for (int i = 0; i < cartTable.Rows.Count; i++)
         {
-            int proid = DataConverter.CLng(Unew.Rows[i]["Pronum"]);
-            int proid2 = DataConverter.CLng(Unew.Rows[i]["ProID"]);
-            EvreTix.Model.M_Product pinmod = pll.GetproductByid(proid2);
+            int pronum = DataConverter.CLng(cartTable.Rows[i]["Pronum"]);
+            int proid = DataConverter.CLng(cartTable.Rows[i]["ProID"]);
+            EvreTix.Model.M_Product pinmod = pll.GetproductByid(proid);
             if (pinmod.JisuanFs == 0)
             {
-                int a = pinmod.Stock - proid;
-                pll.ProUpStock(proid2, a);
+                int stock = pinmod.Stock - pronum;
+                pll.ProUpStock(proid, stock);
             }
             // 加入到商品出入库管理
             EvreTix.Model.M_Stock mls_lowstock = new EvreTix.Model.M_Stock();
             mls_lowstock.id = 0;
-            mls_lowstock.proid = proid2;
+            mls_lowstock.proid = proid;
             mls_lowstock.stocktype = 1;
             mls_lowstock.proname = pinmod.Proname;
             mls_lowstock.danju = "CK" + orlist.OrderNo.ToString();
             mls_lowstock.adduser = orlist.Reuser.ToString();
             mls_lowstock.addtime = System.DateTime.Now;
             mls_lowstock.content = "订单:" + orlist.Reuser.ToString() + "发货";
-            mls_lowstock.Pronum = DataConverter.CLng(Unew.Rows[i]["Pronum"]);
+            mls_lowstock.Pronum = DataConverter.CLng(cartTable.Rows[i]["Pronum"]);
             Sll.AddStock(mls_lowstock);
         }
         string pmst = "StateLogistics=1";
@@ -909,13 +909,13 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
         DataTable myTable = this.cpl.GetCartProOrderID(id);
         for (int i = 0; i < myTable.Rows.Count; i++)
         {
-            int proid = DataConverter.CLng(myTable.Rows[i]["Pronum"]);
-            int proid2 = DataConverter.CLng(myTable.Rows[i]["ProID"]);
-            EvreTix.Model.M_Product pinmod = pll.GetproductByid(proid2);
+            int pronum = DataConverter.CLng(myTable.Rows[i]["Pronum"]);
+            int proid = DataConverter.CLng(myTable.Rows[i]["ProID"]);
+            EvreTix.Model.M_Product pinmod = pll.GetproductByid(proid);
             if (pinmod.JisuanFs == 1)
             {
-                int a = pinmod.Stock + proid;
-                pll.ProUpStock(proid2, a);
+                int stock = pinmod.Stock + pronum;
+                pll.ProUpStock(proid, stock);
             }
         }
         this.oll.DeleteByID(id);
@@ -1003,7 +1003,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
         if (str == "next")
         {
             dt = oll.Sel("id>" + id, "id Asc");
-            dt = b.RegionDataTable(dt, badmin.GetAdminLogin());
+            dt = bworkrole.RegionDataTable(dt, badmin.GetAdminLogin());
             if (dt != null && dt.Rows.Count > 0)
             {
                 Response.Redirect("Orderlistinfo.aspx?id=" + dt.Rows[0]["id"]);
@@ -1019,7 +1019,7 @@ public partial class manage_Shop_Orderlistinfo : CustomerPageAction, System.Web.
         else if (str == "pre")
         {
             dt = oll.Sel("id<" + id, "id Desc");
-            dt = b.RegionDataTable(dt, badmin.GetAdminLogin());
+            dt = bworkrole.RegionDataTable(dt, badmin.GetAdminLogin());
             if (dt != null && dt.Rows.Count > 0)
             {
                 Response.Redirect("Orderlistinfo.aspx?id=" + dt.Rows[0]["id"]);
